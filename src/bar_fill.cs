@@ -1,0 +1,44 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class bar_fill : MonoBehaviour {
+	string weapon_name;
+	public int weapon_number=1;
+	public int initial_value=1;
+	public int final_value=3;
+	public string inventory_name;
+	public Image bar_image;
+	// Use this for initialization
+	void Awake () {
+		string weapon_string=weapon_number.ToString();
+		// The key has the form "weapon_<number>_<inventory_name>", e.g. "weapon_2_damage".
+		weapon_name = "weapon_"+weapon_string+"_"+inventory_name;
+		set_player_prefs();
+	}
+
+	void Start () {
+		
+	}
+
+	void OnEnable(){
+		fill_bar();
+	}
+
+	public void set_player_prefs(){
+		if(!PlayerPrefs.HasKey(weapon_name)){
+			PlayerPrefs.SetInt(weapon_name,initial_value);
+		}
+	}
+
+	public void fill_bar(){
+		int value = PlayerPrefs.GetInt(weapon_name);
+		// Whatever level this bar shows is written into ist_clip_size.
+		game_data.Instance.ist_clip_size = value;
+		// Each level fills a fifth of the bar, so level 3 shows 0.6 and level 5 is full.
+		bar_image.fillAmount=value*0.2f;
+		if(value<final_value){
+			value++;
+
+		}
+	}
+}
