@@ -1,0 +1,17 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Shows the int pref named in pref_name (total_coins, grenade_count, ...) in this object's Text.
+/// </summary>
+public class show_values : MonoBehaviour {
+	public string pref_name = "total_coins";
+
+	void OnEnable(){
+		show();
+	}
+
+	public void show(){
+		GetComponent<Text>().text = PlayerPrefs.GetInt(pref_name).ToString();
+	}
+}
