@@ -14,4 +14,11 @@ public class show_values : MonoBehaviour {
 	public void show(){
 		GetComponent<Text>().text = PlayerPrefs.GetInt(pref_name).ToString();
 	}
+
+	// Refreshes every counter in the scene.
+	public static void show_all(){
+		foreach(show_values counter in FindObjectsOfType(typeof(show_values)) as show_values[]){
+			counter.show();
+		}
+	}
 }

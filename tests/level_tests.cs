@@ -1,0 +1,147 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+using static play;
+
+// Jobs 13 to 19: the level scene; job 20: the test scene.
+public class level_tests {
+	const string sounds = "click interactive_sound_player ";
+
+	static int count(string said, string what){ return Regex.Matches(said, Regex.Escape(what)).Count; }
+
+	// Keeps the enemies where the test puts them.
+	static void hold_enemies(){
+		foreach(enemy_movement1 e in Object.FindObjectsOfType(typeof(enemy_movement1)) as enemy_movement1[]){
+			e.speed = 0;
+		}
+	}
+
+	static void place(string name, float x){ obj(name).transform.position = new Vector3(x, 0, 0); }
+
+	[Fact]
+	public void sounds_play_their_clips_unless_muted_and_lines_queue_behind_each_other(){
+		start("1");
+		Assert.Contains("sound reload_sound x1", run(sounds + "play_reload"));
+		GameManager1.sound_volume = 0;
+		string said = run(sounds + "play_reload", sounds + "ObjectiveCompleteSound");
+		Assert.DoesNotContain("reload_sound", said);
+		Assert.Contains("sound ObjectiveComplete x1", said);
+		GameManager1.sound_volume = 1;
+		said = run(sounds + "play_try_again", sounds + "play_shoot_for_head");
+		Assert.Contains("sound try_again", said);
+		Assert.DoesNotContain("sound shoot_for_head", said);
+		Assert.Contains("sound shoot_for_head x0.8", run("wait 2"));
+	}
+
+	[Fact]
+	public void under_attack_repeats_every_10_seconds_until_the_game_ends(){
+		start("1");
+		Assert.Equal(2, count(run(sounds + "underattack_play", "wait 10"), "sound under_attack_sound"));
+		game_data.is_game_end = true;
+		Assert.Equal(0, count(run("wait 10"), "sound under_attack_sound"));
+	}
+
+	[Fact]
+	public void victory_mutes_the_music_for_its_clip_and_fire_and_hits_are_thinned(){
+		start("1");
+		run(sounds + "play_mission_accomplished");
+		Assert.Equal(0f, get<AudioSource>("ingame_music").volume);
+		run("wait 2");
+		Assert.Equal(1f, get<AudioSource>("ingame_music").volume);
+		Assert.Equal(2, count(run(Enumerable.Repeat(sounds + "play_fire_sound", 4).ToArray()), "sound fire_sound"));
+		Assert.Equal(2, count(run(Enumerable.Repeat(sounds + "player_hit", 7).ToArray()), "sound player_bullet_hit"));
+	}
+
+	[Fact]
+	public void enemies_walk_to_points_and_ask_again_on_arriving(){
+		start("1");
+		foreach(enemy_movement1 e in Object.FindObjectsOfType(typeof(enemy_movement1)) as enemy_movement1[]){
+			e.speed = 1000;
+		}
+		run("wait 0.2");
+		Vector3[] attack_points = get<dest_positions>("dest_pos").dest_pos.Select(t => t.position).ToArray();
+		Vector3 a = obj("enemy_4").transform.position, b = obj("enemy_5").transform.position;
+		Assert.Contains(a, attack_points);
+		Assert.Contains(b, attack_points);
+		Assert.NotEqual(a, b);
+	}
+
+	[Fact]
+	public void a_rocket_damages_enemies_by_distance_a_frame_after_the_blast(){
+		start("1");
+		hold_enemies();
+		place("enemy_1", 1);
+		place("enemy_2", 8);
+		place("enemy_3", 40);
+		run("click rocket_damage_controller rocket_hit position_distributor");
+		Assert.True(shown("explosion(Clone)"));
+		Assert.Null(obj("enemy_1"));
+		Assert.Equal(50, get<enemy_damage>("enemy_2").health);
+		Assert.Equal(100, get<enemy_damage>("enemy_3").health);
+		run("wait 2");
+		Assert.Null(obj("explosion(Clone)"));
+	}
+
+	[Fact]
+	public void magic_slows_time_and_kills_enemies_near_it(){
+		start("1");
+		hold_enemies();
+		place("enemy_1", 2);
+		place("enemy_2", 20);
+		run("click power_controller deactive_call");
+		Assert.True(shown("pre_magic_effect_1(Clone)"));
+		Assert.True(shown("pre_magic_effect_2(Clone)"));
+		run("click power_controller Draw_Magic");
+		Assert.True(shown("magic_effect(Clone)"));
+		Assert.Null(obj("magic_effect(Clone)").transform.parent);
+		Assert.Equal(0.8f, Time.timeScale);
+		Assert.Null(obj("enemy_1"));
+		Assert.NotNull(obj("enemy_2"));
+		run("wait 2");
+		Assert.Equal(1f, Time.timeScale);
+		run("click magic_btn SetActive false", "click power_controller active_call");
+		Assert.True(shown("magic_btn"));
+	}
+
+	[Fact]
+	public void each_enemy_wears_the_skin_it_recorded_and_can_be_given_another(){
+		start("1");
+		foreach(string enemy in new[] { "enemy_1", "enemy_2", "enemy_3" }){
+			Assert.Equal("skin_" + get<enemy_damage>(enemy).text_no, get<SkinnedMeshRenderer>(enemy + "_skin").material.mainTexture.name);
+		}
+		run("click enemy_1 texture_is 2");
+		Assert.Equal("skin_2", get<SkinnedMeshRenderer>("enemy_1_skin").material.mainTexture.name);
+	}
+
+	[Fact]
+	public void helpers_turn_to_the_player_and_spin(){
+		start("1");
+		run("wait 2");
+		Assert.True(Quaternion.Angle(Quaternion.LookRotation(new Vector3(-10, 0, -10)), obj("sentry").transform.rotation) < 1);
+		Quaternion before = obj("spinning_pickup").transform.rotation;
+		engine.frame();
+		Assert.InRange(Quaternion.Angle(before, obj("spinning_pickup").transform.rotation), 9.9f, 10.1f);
+	}
+
+	[Fact]
+	public void closing_the_store_in_a_level_brings_back_crosshair_and_gui(){
+		start("1");
+		run("click crosshair SetActive false", "click hud_controls SetActive false", "click coin_store SetActive true", "click coin_store ok_pressed");
+		Assert.True(shown("crosshair"));
+		Assert.True(shown("hud_controls"));
+		Assert.False(shown("coin_store"));
+	}
+
+	[Fact]
+	public void test_scene_prints_weapon_data_and_its_buttons_open_and_load(){
+		Assert.Contains("Weapon no = 0", start("test_weapon_selection"));
+		run("gui select_weapon_selection");
+		Assert.True(shown("character_Selection"));
+		Assert.Contains("Weapon no = 1", run("click character_Selection back_pressed", "gui next scene"));
+		Assert.Equal("test_weapon_selection", SceneManager.GetActiveScene().name);
+		run("gui load_prev scene");
+		Assert.Equal("weapon_selection", SceneManager.GetActiveScene().name);
+	}
+}
