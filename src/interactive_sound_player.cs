@@ -85,6 +85,7 @@ public class interactive_sound_player : MonoBehaviour {
             // The int Random.Range excludes its max, so aa is a valid index. An empty array throws
             // on use.
             int aa = Random.Range(0, mans_left.Length);
+            audio_player.PlayOneShot(mans_left[aa], generic_vol);
             // Each call starts another 5 s chain alongside any already running, and enemy_die_play
             // calls this too.
             StartCoroutine(play_random_sounds());
@@ -208,7 +209,11 @@ public class interactive_sound_player : MonoBehaviour {
 	}
     public void play_spotted_sound()
     {
-      
+        if (GameManager1.sound_volume <= 0)
+        {
+            return;
+        }
+        audio_player.PlayOneShot(spotted_sound, generic_vol);
     }
     public void play_generic_mission_fail()
     {
@@ -221,7 +226,11 @@ public class interactive_sound_player : MonoBehaviour {
     }
     public void play_spwan_sound()
     {
-       
+        if (GameManager1.sound_volume <= 0)
+        {
+            return;
+        }
+        audio_player.PlayOneShot(spwan_sound, 1);
     }
     public void play_wave_sound()
     {
@@ -230,6 +239,7 @@ public class interactive_sound_player : MonoBehaviour {
             return;
         }
         int aa = Random.Range(0, wave_sounds.Length);
+        audio_player.PlayOneShot(wave_sounds[aa], generic_vol);
     }
 
     public void generic_player(AudioClip sound_name)
@@ -300,9 +310,16 @@ public class interactive_sound_player : MonoBehaviour {
 	}
 	public void play_kill_em_all()
 	{
+        play_kill_them_all();
     }
     public void play_kill_them_all()
     {
+        if (GameManager1.sound_volume <= 0)
+        {
+            return;
+        }
+        int aa = Random.Range(0, kill_them_all.Length);
+        audio_player.PlayOneShot(kill_them_all[aa], generic_vol);
     }
     public void play_shoot_for_head()
     {
@@ -399,6 +416,7 @@ public class interactive_sound_player : MonoBehaviour {
             return;
         }
         int aa = Random.Range (0, enemy_hit_sound.Length);
+        audio_player.PlayOneShot (enemy_hit_sound[aa], 1);
 	}
     /// <summary>
     /// These three play regardless of sound_volume.

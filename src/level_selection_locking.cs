@@ -60,11 +60,9 @@ public class level_selection_locking : MonoBehaviour {
 
 				// if its the latest unlocked level, time to celebrate dude!
 
-				if(levels_unlocked == i)
+				if(levels_unlocked_1 == i)
 				{
-					// Compares the overall count with the in-mission index, so it matches only
-					// while that count is within the first mission's range.
-					unlocked_levels[levels_unlocked].GetComponent<Animator>().SetBool("unlocked", true);				
+					unlocked_levels[i].GetComponent<Animator>().SetBool("unlocked", true);				
 				}
 
 

@@ -85,9 +85,7 @@ public class loading_text : MonoBehaviour {
 		{
 			// [0, 0.9] > [0, 1]
 			float progress = Mathf.Clamp01(ao.progress / 0.9f);
-			// The bar takes raw progress, not the rescaled value, so it tops out near 0.9 while
-			// the text climbs to 100.
-			loading_bar.fillAmount = ao.progress;
+			loading_bar.fillAmount = progress;
 
 
 			if(ao.progress >= 0.1)

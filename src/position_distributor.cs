@@ -65,12 +65,13 @@ public class position_distributor : MonoBehaviour {
 	public void get_random_pos_2(enemy_movement2 move_script,int recieve){
 		counter_wand=Random.Range(0,wandering_pos.Length);
 		
-		while(attacking_free_poses[counter_attack_pos]==true){
-			counter_attack_pos=Random.Range(0,attacking_positions.Length);
+		while(pos_free_lock_wand[counter_wand]==true){
+			counter_wand=Random.Range(0,wandering_pos.Length);
 		}
 		if(recieve!=-1){
 			pos_free_lock_wand[recieve]=false;
 		}
+		pos_free_lock_wand[counter_wand]=true;
 		move_script.next_pos_is(wandering_pos[counter_wand],counter_wand);
 	}
 
@@ -119,10 +120,10 @@ public class position_distributor : MonoBehaviour {
 
 	public void release_wand_pos(int no){
 		// Out-of-range numbers, including -1, are ignored.
-		if(no >= attacking_free_poses.Length || no<0){
+		if(no >= pos_free_lock_wand.Length || no<0){
 			return;
 		}
-		attacking_free_poses[no]=false;
+		pos_free_lock_wand[no]=false;
 	}
 
 	public void release_attacking_pos(int no){

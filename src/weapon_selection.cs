@@ -24,9 +24,14 @@ public class weapon_selection : MonoBehaviour {
 		characters_script = GameObject.FindGameObjectWithTag("characters").GetComponent<characer_selection_env>();
 	}
 	void OnEnable(){
+		is_weapon_selection = true;
 		show_total_coins();
 		activate_weapon();
 		set_game_data_values();
+	}
+
+	void OnDisable(){
+		is_weapon_selection = false;
 	}
 
 	public void activate_weapon(){

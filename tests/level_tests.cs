@@ -55,17 +55,53 @@ public class level_tests {
 	}
 
 	[Fact]
+	public void each_line_plays_its_own_clip_unless_muted(){
+		start("1");
+		string[] lines = { "play_wave_sound", "play_enemy_hit_sound", "play_spotted_sound", "play_spwan_sound", "play_kill_them_all", "play_kill_em_all" };
+		string said = run(lines.Select(l => sounds + l).ToArray());
+		foreach(string clip in new[] { "wave_sounds_", "enemy_hit_sound_", "spotted_sound", "spwan_sound" }){
+			Assert.Contains("sound " + clip, said);
+		}
+		Assert.Equal(2, count(said, "sound kill_them_all_"));
+		GameManager1.sound_volume = 0;
+		Assert.DoesNotContain("sound ", run(lines.Select(l => sounds + l).ToArray()));
+	}
+
+	[Fact]
+	public void men_left_repeats_every_5_seconds_while_enemies_remain(){
+		start("1");
+		Assert.Equal(2, count(run(sounds + "play_mans_left", "wait 5"), "sound mans_left_"));
+		foreach(GameObject enemy in GameObject.FindGameObjectsWithTag("enemy_soldier")){
+			Object.Destroy(enemy);
+		}
+		Assert.Equal(0, count(run("wait 10"), "sound mans_left_"));
+	}
+
+	[Fact]
 	public void enemies_walk_to_points_and_ask_again_on_arriving(){
 		start("1");
+		position_distributor d = get<position_distributor>("position_distributor");
+		Assert.Equal(3, d.pos_free_lock_wand.Count(held => held));
 		foreach(enemy_movement1 e in Object.FindObjectsOfType(typeof(enemy_movement1)) as enemy_movement1[]){
 			e.speed = 1000;
 		}
 		run("wait 0.2");
+		Assert.Equal(3, d.pos_free_lock_wand.Count(held => held));
 		Vector3[] attack_points = get<dest_positions>("dest_pos").dest_pos.Select(t => t.position).ToArray();
 		Vector3 a = obj("enemy_4").transform.position, b = obj("enemy_5").transform.position;
 		Assert.Contains(a, attack_points);
 		Assert.Contains(b, attack_points);
 		Assert.NotEqual(a, b);
+	}
+
+	[Fact]
+	public void releasing_a_wandering_point_frees_it(){
+		start("1");
+		position_distributor d = get<position_distributor>("position_distributor");
+		int held = System.Array.LastIndexOf(d.pos_free_lock_wand, true);
+		run("click position_distributor release_wand_pos " + held, "click position_distributor release_wand_pos 99");
+		Assert.False(d.pos_free_lock_wand[held]);
+		Assert.Equal(2, d.pos_free_lock_wand.Count(h => h));
 	}
 
 	[Fact]
@@ -123,6 +159,7 @@ public class level_tests {
 		Quaternion before = obj("spinning_pickup").transform.rotation;
 		engine.frame();
 		Assert.InRange(Quaternion.Angle(before, obj("spinning_pickup").transform.rotation), 9.9f, 10.1f);
+		Assert.Contains("gizmo sphere at (5.00, 0.00, 0.00) radius 0.5 RGBA(1.000, 0.000, 0.000, 1.000)", run("gizmos"));
 	}
 
 	[Fact]
@@ -139,6 +176,8 @@ public class level_tests {
 		Assert.Contains("Weapon no = 0", start("test_weapon_selection"));
 		run("gui select_weapon_selection");
 		Assert.True(shown("character_Selection"));
+		engine.frame();
+		Assert.Empty(GUI.drawn);
 		Assert.Contains("Weapon no = 1", run("click character_Selection back_pressed", "gui next scene"));
 		Assert.Equal("test_weapon_selection", SceneManager.GetActiveScene().name);
 		run("gui load_prev scene");

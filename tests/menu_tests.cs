@@ -86,6 +86,8 @@ public class menu_tests {
 		Assert.True(shown("level_3"));
 		Assert.False(shown("level_4"));
 		Assert.True(shown("level_4_locked"));
+		Assert.True(get<Animator>("level_3").GetBool("unlocked"));
+		Assert.False(get<Animator>("level_2").GetBool("unlocked"));
 		run("click main_menu_1 back_of_level_selection_pressed", "click main_menu_1 mission_btn_pressed 0");
 		Assert.True(shown("level_10"));
 		Assert.False(shown("level_10_locked"));
@@ -228,6 +230,9 @@ public class menu_tests {
 		while(SceneManager.GetActiveScene().name == "weapon_selection" && percents.Count < 100){
 			labels.Add(text("loading_label"));
 			percents.Add(text("loading_percent"));
+			if(int.TryParse(percents.Last().TrimEnd('%'), out int percent) && percent < 99){
+				Assert.InRange(get<Image>("loading_bar").fillAmount, percent / 100f, (percent + 1) / 100f);
+			}
 			engine.frame();
 		}
 		Assert.Equal("1", SceneManager.GetActiveScene().name);
