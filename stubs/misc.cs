@@ -13,14 +13,13 @@ namespace UnityEngine
 	public static class SleepTimeout
 	{
 		public const int NeverSleep = -1;
-		public const int SystemSetting = -2;
 	}
 
-	public enum ScreenOrientation { Portrait, PortraitUpsideDown, LandscapeLeft, LandscapeRight, AutoRotation }
+	public enum ScreenOrientation { AutoRotation, LandscapeLeft }
 
 	public static class Screen
 	{
-		public static int sleepTimeout = SleepTimeout.SystemSetting;
+		public static int sleepTimeout;
 		public static ScreenOrientation orientation = ScreenOrientation.AutoRotation;
 	}
 
