@@ -91,9 +91,10 @@ public static class scenes
 	// The weapon selection panel and what it needs, as scene 0 and the test scene both hold them.
 	static weapon_selection weapon_menu(GameObject main_menu, out GameObject loading_panel, out GameObject nec_panel)
 	{
-		make("main_camera", null, true, "MainCamera").AddComponent<Camera>();
-		find("main_camera").AddComponent<AudioSource>();
-		find("main_camera").AddComponent<menu_camera>().click_clip = clip("click");
+		GameObject camera = make("main_camera", null, true, "MainCamera");
+		camera.AddComponent<Camera>();
+		camera.AddComponent<AudioSource>();
+		camera.AddComponent<menu_camera>().click_clip = clip("click");
 		GameObject ads = make("ads_obj", null, true, "ads_obj");
 		ads.AddComponent<ads_manager>();
 		ads.AddComponent<purchase_succeeded>();
@@ -178,8 +179,7 @@ public static class scenes
 
 	static GameObject loading()
 	{
-		GameObject panel = label("loading_panel", null, "", false);
-		panel.GetComponent<Text>().text = "LOADING";
+		GameObject panel = label("loading_panel", null, "LOADING", false);
 		loading_text loader = panel.AddComponent<loading_text>();
 		loader.blips = many(7, i => picture("loading_blip_" + i, panel, false));
 		loader.loading_string = label("loading_label", panel, "LOADING").GetComponent<Text>();
