@@ -309,7 +309,7 @@ public static class scenes
 		rocket_damage_controller rocket = make("rocket_damage_controller").AddComponent<rocket_damage_controller>();
 		rocket.explosion = explosion;
 		rocket.min_explode_distance = 3;
-		power_controller power = make("power_controller").AddComponent<power_controller>();
+		power_controller power = at(make("power_controller"), 0, 10).AddComponent<power_controller>();
 		power.magic_Point = make("magic_point", power.gameObject);
 		power.MagicEffects = new[] { magic };
 		power.PreMagicEffects = pre_effects;

@@ -123,9 +123,6 @@ public class level_tests {
 	[Fact]
 	public void magic_slows_time_and_kills_enemies_near_it(){
 		start("1");
-		hold_enemies();
-		place("enemy_1", 2);
-		place("enemy_2", 20);
 		run("click power_controller deactive_call");
 		Assert.True(shown("pre_magic_effect_1(Clone)"));
 		Assert.True(shown("pre_magic_effect_2(Clone)"));
@@ -133,8 +130,9 @@ public class level_tests {
 		Assert.True(shown("magic_effect(Clone)"));
 		Assert.Null(obj("magic_effect(Clone)").transform.parent);
 		Assert.Equal(0.8f, Time.timeScale);
-		Assert.Null(obj("enemy_1"));
-		Assert.NotNull(obj("enemy_2"));
+		Assert.Null(obj("enemy_2"));
+		Assert.Null(obj("enemy_3"));
+		Assert.All(new[] { "enemy_1", "enemy_4", "enemy_5" }, e => Assert.NotNull(obj(e)));
 		run("wait 2");
 		Assert.Equal(1f, Time.timeScale);
 		run("click magic_btn SetActive false", "click power_controller active_call");
