@@ -11,13 +11,6 @@ public class level_tests {
 
 	static int count(string said, string what){ return Regex.Matches(said, Regex.Escape(what)).Count; }
 
-	// Keeps the enemies where the test puts them.
-	static void hold_enemies(){
-		foreach(enemy_movement1 e in Object.FindObjectsOfType(typeof(enemy_movement1)) as enemy_movement1[]){
-			e.speed = 0;
-		}
-	}
-
 	static void place(string name, float x){ obj(name).transform.position = new Vector3(x, 0, 0); }
 
 	[Fact]
@@ -107,7 +100,9 @@ public class level_tests {
 	[Fact]
 	public void a_rocket_damages_enemies_by_distance_a_frame_after_the_blast(){
 		start("1");
-		hold_enemies();
+		foreach(enemy_movement1 e in Object.FindObjectsOfType(typeof(enemy_movement1)) as enemy_movement1[]){
+			e.speed = 0;
+		}
 		place("enemy_1", 1);
 		place("enemy_2", 8);
 		place("enemy_3", 40);
