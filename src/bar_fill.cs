@@ -32,8 +32,10 @@ public class bar_fill : MonoBehaviour {
 
 	public void fill_bar(){
 		int value = PlayerPrefs.GetInt(weapon_name);
-		// Whatever level this bar shows is written into ist_clip_size.
-		game_data.Instance.ist_clip_size = value;
+		// Only a clip size bar writes its level into ist_clip_size.
+		if(inventory_name=="clipsize"){
+			game_data.Instance.ist_clip_size = value;
+		}
 		// Each level fills a fifth of the bar, so level 3 shows 0.6 and level 5 is full.
 		bar_image.fillAmount=value*0.2f;
 		if(value<final_value){

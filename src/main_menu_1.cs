@@ -80,6 +80,7 @@ public class main_menu_1 : MonoBehaviour {
         {
             float tempRef = PlayerPrefs.GetFloat("music_value");
             GameManager1.music_volume = tempRef;
+            isMusicMute = tempRef == 0;
         }
         else
         {
@@ -91,6 +92,7 @@ public class main_menu_1 : MonoBehaviour {
         {
             float tempRef1 = PlayerPrefs.GetFloat("sound_value");
             GameManager1.sound_volume = tempRef1;
+            isSoundMute = tempRef1 == 0;
         }
         else
         {
@@ -314,7 +316,7 @@ public class main_menu_1 : MonoBehaviour {
 
     /// <summary>
     /// Toggle between full volume (1) and mute (0), overwriting any slider value. The flag starts
-    /// false, so the first click always mutes, whatever the stored volume.
+    /// from the stored volume, so the first click unmutes a volume stored at 0.
     /// </summary>
     public void music_clicked(GameObject button_clicked)
     {

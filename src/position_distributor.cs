@@ -48,13 +48,12 @@ public class position_distributor : MonoBehaviour {
 	public void get_random_position(enemy_movement1 move_script,int recieve){
 		counter_wand=Random.Range(0,wandering_pos.Length);
 		
-		// Picks random points until a free one turns up; if every point is held this loop never
-		// ends and the frame freezes.
-		while(pos_free_lock_wand[counter_wand]==true){
+		// Picks random points until one turns up that is free or the caller's own, so a caller
+		// whose every other point is held is handed its own back.
+		while(pos_free_lock_wand[counter_wand]==true && counter_wand!=recieve){
 			counter_wand=Random.Range(0,wandering_pos.Length);
 		}
-		// -1 means the caller holds no point yet; otherwise its old point is freed after the new
-		// one is chosen, so it cannot be handed back the same one.
+		// -1 means the caller holds no point yet; otherwise its old point is freed.
 		if(recieve!=-1){
 			pos_free_lock_wand[recieve]=false;
 		}
@@ -65,7 +64,7 @@ public class position_distributor : MonoBehaviour {
 	public void get_random_pos_2(enemy_movement2 move_script,int recieve){
 		counter_wand=Random.Range(0,wandering_pos.Length);
 		
-		while(pos_free_lock_wand[counter_wand]==true){
+		while(pos_free_lock_wand[counter_wand]==true && counter_wand!=recieve){
 			counter_wand=Random.Range(0,wandering_pos.Length);
 		}
 		if(recieve!=-1){
@@ -77,9 +76,8 @@ public class position_distributor : MonoBehaviour {
 
 	public void get_random_attacking_pos_2(enemy_attacking_1 attack_script,int recieve){
 		counter_attack_pos=Random.Range(0,attacking_positions.Length);
-		// counter is a field and is never reset, so once it passes 4 every later call goes
-		// straight to the coroutine.
-		counter++;
+		// counter counts this call's picks, so each call gets its own tries before the coroutine.
+		counter=1;
 		while(attacking_free_poses[counter_attack_pos] && counter<=4){
 			counter++;
 			counter_attack_pos=Random.Range(0,attacking_positions.Length);

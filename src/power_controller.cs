@@ -32,24 +32,23 @@ public class power_controller : MonoBehaviour {
 		for(int i=0; i<MagicEffects.Length; i++)
 		{
 			Instantiate(MagicEffects[i], magic_Point.transform);
+		}
 			
-			// Slow motion starts again, and every enemy is checked again, once per entry in
-			// MagicEffects.
-			GameObject.FindGameObjectWithTag("SoloMoManager").GetComponent<SlowMotion>().StartSlowMo(0.8f);
+		// Slow motion starts, and every enemy is checked, once for all entries in MagicEffects.
+		GameObject.FindGameObjectWithTag("SoloMoManager").GetComponent<SlowMotion>().StartSlowMo(0.8f);
+	
+		//check for distances now!
+		GameObject[] objs=GameObject.FindGameObjectsWithTag("enemy_soldier");
 		
-			//check for distances now!
-			GameObject[] objs=GameObject.FindGameObjectsWithTag("enemy_soldier");
-			
-			foreach(GameObject obj in objs){
-				if(obj!=null){
-					float dist=Vector3.Distance(obj.transform.position,transform.position);
-					
-					// Only enemies within min_distance (1 by default) of this object are hit, with
-					// 1500 damage.
-					if(dist<min_distance && obj!=null){
-						//kill
-						obj.gameObject.GetComponent<enemy_damage>().damage_is(1500);
-					}
+		foreach(GameObject obj in objs){
+			if(obj!=null){
+				float dist=Vector3.Distance(obj.transform.position,transform.position);
+				
+				// Only enemies within min_distance (1 by default) of this object are hit, with
+				// 1500 damage.
+				if(dist<min_distance && obj!=null){
+					//kill
+					obj.gameObject.GetComponent<enemy_damage>().damage_is(1500);
 				}
 			}
 		}

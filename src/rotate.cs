@@ -9,10 +9,9 @@ public class rotate : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// The "y" case turns speed degrees per frame; every other axis turns speed degrees per
-		// second.
+		// Each axis turns speed degrees per second.
 		if(rotate_along=="y"){
-			transform.Rotate(0,speed,0);
+			transform.Rotate(0,speed*Time.deltaTime,0);
 		}
 		else if(rotate_along=="x"){
 			transform.Rotate(speed*Time.deltaTime,0,0);

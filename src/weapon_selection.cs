@@ -56,8 +56,8 @@ public class weapon_selection : MonoBehaviour {
 			}
 		}
 		current_weapon = no;
-		// A saved weapon number of 0 falls back to weapon 1.
-		if(no == 0){
+		// A saved weapon number of 0 or past the end falls back to weapon 1.
+		if(no == 0 || no >= this.guns.Length){
 			no = 1;
 			this.guns[no].SetActive(true);
 			characters_script.make_charater_on(no);

@@ -85,6 +85,13 @@ public class level_tests {
 		Assert.Contains(a, attack_points);
 		Assert.Contains(b, attack_points);
 		Assert.NotEqual(a, b);
+
+		// With every other wandering point taken, an arriving enemy is handed its own back.
+		for(int i = 0; i < d.pos_free_lock_wand.Length; i++){
+			d.pos_free_lock_wand[i] = true;
+		}
+		Assert.True(System.Threading.Tasks.Task.Run(() => run("wait 0.2")).Wait(5000), "the search for a free point hangs");
+		Assert.All(d.pos_free_lock_wand, Assert.True);
 	}
 
 	[Fact]
@@ -150,8 +157,8 @@ public class level_tests {
 		run("wait 2");
 		Assert.True(Quaternion.Angle(Quaternion.LookRotation(new Vector3(-10, 0, -10)), obj("sentry").transform.rotation) < 1);
 		Quaternion before = obj("spinning_pickup").transform.rotation;
-		engine.frame();
-		Assert.InRange(Quaternion.Angle(before, obj("spinning_pickup").transform.rotation), 9.9f, 10.1f);
+		run("wait 1");
+		Assert.InRange(Quaternion.Angle(before, obj("spinning_pickup").transform.rotation), 9.5f, 10.5f);
 		Assert.Contains("gizmo sphere at (5.00, 0.00, 0.00) radius 0.5 RGBA(1.000, 0.000, 0.000, 1.000)", run("gizmos"));
 	}
 

@@ -147,6 +147,15 @@ public class menu_tests {
 		Assert.Equal(50, coins());
 		Assert.Equal("200", text("w1_damage"));
 		Assert.Equal(0.4f, get<Image>("w1_damage").fillAmount, 3);
+		// A bar for another stat than clip size leaves the weapon's clip size alone.
+		GameObject damage_bar = new GameObject("w1_damage_bar");
+		damage_bar.SetActive(false);
+		bar_fill bar = damage_bar.AddComponent<bar_fill>();
+		bar.inventory_name = "damage";
+		bar.bar_image = damage_bar.AddComponent<Image>();
+		damage_bar.SetActive(true);
+		Assert.Equal(0.4f, bar.bar_image.fillAmount, 3);
+		Assert.Equal(PlayerPrefs.GetInt("weapon_1_clipsize"), game_data.Instance.ist_clip_size);
 		run("click w1_damage upgrade_pressed");
 		Assert.Equal(2, PlayerPrefs.GetInt("weapon_1_damage"));
 		Assert.True(shown("nec_panel"));
