@@ -90,7 +90,9 @@ public class level_tests {
 		for(int i = 0; i < d.pos_free_lock_wand.Length; i++){
 			d.pos_free_lock_wand[i] = true;
 		}
-		Assert.True(System.Threading.Tasks.Task.Run(() => run("wait 0.2")).Wait(5000), "the search for a free point hangs");
+		System.Threading.Thread search = new System.Threading.Thread(() => run("wait 0.2")) { IsBackground = true };
+		search.Start();
+		Assert.True(search.Join(5000), "the search for a free point hangs");
 		Assert.All(d.pos_free_lock_wand, Assert.True);
 	}
 
