@@ -77,7 +77,6 @@ public class inventory : MonoBehaviour {
 	}
 
 	public void show_total_coins(){
-		int total_coins = PlayerPrefs.GetInt("total_coins",0);
 		show_values [] buttons_vals=FindObjectsOfType(typeof(show_values))as show_values[];
 		foreach(show_values btn in buttons_vals){
 			btn.show();
@@ -111,7 +110,7 @@ public class inventory : MonoBehaviour {
 		int total_coins = PlayerPrefs.GetInt("total_coins",0);
 		// The price is read back from the label, so a "0" set by the tutorial makes that upgrade
 		// free, and "UPGRADED" makes int.Parse throw.
-		int price_is = int.Parse(upgrade_price_text.text.ToString());
+		int price_is = int.Parse(upgrade_price_text.text);
 		//proceed further only if have enough coins
 		if(total_coins>=price_is){
 			// The level is saved before coins are taken off; fill_bar then shows the next price.

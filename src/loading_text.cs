@@ -108,8 +108,7 @@ public class loading_text : MonoBehaviour {
 
 
 			
-			float progress_float = (float)progress * 100.0f;
-			int percentage = (int)progress_float;
+			int percentage = (int)(progress * 100.0f);
 
 			
 			// Loading is finished here; hold at 99% for 15 frames before showing DONE and

@@ -259,7 +259,6 @@ public class main_menu_1 : MonoBehaviour {
     /// </summary>
     public void level_btn_pressed(int level_no_pressed)
     {
-        level_no = level_no_pressed;
         level_no = level_no_pressed + (mission_no * mission_sel_locking.levels_in_mission);
         GameManager.level_no = level_no;
         play_the_game();

@@ -24,26 +24,25 @@ public class music_senstivity_value : MonoBehaviour {
 	/// </summary>
 	public void on_slider_change()
 	{
-		float tempRef = sen_slider.value * 1f;
-		tempRef = Mathf.Clamp (tempRef, 0f, 1f);
-		PlayerPrefs.SetFloat ("music_value", tempRef);
+		float volume = sen_slider.value;
+		volume = Mathf.Clamp (volume, 0f, 1f);
+		PlayerPrefs.SetFloat ("music_value", volume);
 		set_value ();
 	}
 	public void set_value()
 	{
-		float tempRef;
+		float volume;
 		if (!PlayerPrefs.HasKey ("music_value"))
 		{
 			PlayerPrefs.SetFloat ("music_value", 0.5f);
-			tempRef = 0.5f;
+			volume = 0.5f;
 		}
 		else
 		{
-			tempRef = PlayerPrefs.GetFloat ("music_value");
-			tempRef = tempRef /1f;
+			volume = PlayerPrefs.GetFloat ("music_value");
 		}
-		sen_slider.value = tempRef;
-        GameManager1.music_volume = tempRef;
+		sen_slider.value = volume;
+        GameManager1.music_volume = volume;
 	}
 	
 }

@@ -149,7 +149,7 @@ public class nec_selection : MonoBehaviour {
         }
         for (int j = 0; j < pack_price_text_fields.Length; j++)
         {
-            pack_price_text_fields[j].text = this.buy_prices[j].ToString();
+            pack_price_text_fields[j].text = this.buy_prices[j];
 
         }
         if (ads_obj == null)

@@ -46,9 +46,9 @@ public class power_controller : MonoBehaviour {
 				
 				// Only enemies within min_distance (1 by default) of this object are hit, with
 				// 1500 damage.
-				if(dist<min_distance && obj!=null){
+				if(dist<min_distance){
 					//kill
-					obj.gameObject.GetComponent<enemy_damage>().damage_is(1500);
+					obj.GetComponent<enemy_damage>().damage_is(1500);
 				}
 			}
 		}

@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections;
 public class rocket_damage_controller : MonoBehaviour {
-	float damage_is;
 	public float max_explode_distance=15;
 	public float min_explode_distance;
 	public GameObject explosion;
@@ -19,7 +18,7 @@ public class rocket_damage_controller : MonoBehaviour {
 		// The controller moves to the hit point, since check_and_strike measures from its own
 		// position.
 		transform.position=pos.position;
-		GameObject obj= Instantiate(explosion,pos.position,Quaternion.identity)as GameObject;
+		Instantiate(explosion,pos.position,Quaternion.identity);
 		StartCoroutine(check_and_strike());
 	}
 	
@@ -37,11 +36,10 @@ public class rocket_damage_controller : MonoBehaviour {
 				// Enemies closer than min_explode_distance take 1500 damage; those from min up to
 				// max_explode_distance (15 by default) take 50. With min left at 0 only the 50
 				// branch can fire.
-				if(dist<min_explode_distance && obj!=null){
-					damage_is=1500;
-					obj.SendMessage("damage_is",damage_is);
+				if(dist<min_explode_distance){
+					obj.SendMessage("damage_is",1500f);
 				}
-				else if(dist<max_explode_distance && obj!=null){
+				else if(dist<max_explode_distance){
 					obj.SendMessage("damage_is",50f);
 				}
 			}

@@ -19,27 +19,26 @@ public class sensitivity_value : MonoBehaviour {
 	}
 	public void on_slider_change()
 	{
-		float tempRef = sen_slider.value * 1f;
+		float sensitivity = sen_slider.value;
 		// The lower bound is 0.1, so saved sensitivity never reaches zero.
-		tempRef = Mathf.Clamp (tempRef, 0.1f, 1f);
-		PlayerPrefs.SetFloat ("sen_value", tempRef);
+		sensitivity = Mathf.Clamp (sensitivity, 0.1f, 1f);
+		PlayerPrefs.SetFloat ("sen_value", sensitivity);
 		set_value ();
 	}
 	public void set_value()
 	{
-		float tempRef;
+		float sensitivity;
 		if (!PlayerPrefs.HasKey ("sen_value"))
 		{
 			PlayerPrefs.SetFloat ("sen_value", 0.5f);
-			tempRef = 0.5f;
+			sensitivity = 0.5f;
 		}
 		else
 		{
-			tempRef = PlayerPrefs.GetFloat ("sen_value");
-			tempRef = tempRef /1f;
+			sensitivity = PlayerPrefs.GetFloat ("sen_value");
 		}
-		sen_slider.value = tempRef;
-		CamaraJugador.sensitivity = tempRef;
+		sen_slider.value = sensitivity;
+		CamaraJugador.sensitivity = sensitivity;
 	}
 	
 }

@@ -117,7 +117,6 @@ public class weapon_selection : MonoBehaviour {
 	}
 
 	public void show_total_coins(){
-		int total_coins = PlayerPrefs.GetInt("total_coins",0);
 		show_values [] buttons_vals=FindObjectsOfType(typeof(show_values))as show_values[];
 		foreach(show_values btn in buttons_vals){
 			btn.show();
@@ -126,7 +125,7 @@ public class weapon_selection : MonoBehaviour {
 
 	public void buy_weapon(Text coins_req){
 		int total_coins = PlayerPrefs.GetInt("total_coins",0);
-		int price_is = int.Parse(coins_req.text.ToString());
+		int price_is = int.Parse(coins_req.text);
 		//proceed further only if have enough coins
 		if(total_coins>=price_is){
 			// Unlocks current_weapon and makes it the selected weapon before coins are taken off.
