@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class bar_fill : MonoBehaviour {
-	string weapon_name;
+	string pref_key;
 	public int weapon_number=1;
 	public int initial_value=1;
 	public int final_value=3;
@@ -12,7 +12,7 @@ public class bar_fill : MonoBehaviour {
 	void Awake () {
 		string weapon_string=weapon_number.ToString();
 		// The key has the form "weapon_<number>_<inventory_name>", e.g. "weapon_2_damage".
-		weapon_name = "weapon_"+weapon_string+"_"+inventory_name;
+		pref_key = "weapon_"+weapon_string+"_"+inventory_name;
 		set_player_prefs();
 	}
 
@@ -25,13 +25,13 @@ public class bar_fill : MonoBehaviour {
 	}
 
 	public void set_player_prefs(){
-		if(!PlayerPrefs.HasKey(weapon_name)){
-			PlayerPrefs.SetInt(weapon_name,initial_value);
+		if(!PlayerPrefs.HasKey(pref_key)){
+			PlayerPrefs.SetInt(pref_key,initial_value);
 		}
 	}
 
 	public void fill_bar(){
-		int value = PlayerPrefs.GetInt(weapon_name);
+		int value = PlayerPrefs.GetInt(pref_key);
 		// Only a clip size bar writes its level into ist_clip_size.
 		if(inventory_name=="clipsize"){
 			game_data.Instance.ist_clip_size = value;

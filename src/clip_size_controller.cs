@@ -1,7 +1,7 @@
 using UnityEngine;
 using UnityEngine.UI;
 public class clip_size_controller : MonoBehaviour {
-	string weapon_name;
+	string weapon_string;
 	public int weapon_number=1;
 	public int initial_value=1;
 	public int final_value=3;
@@ -13,7 +13,7 @@ public class clip_size_controller : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		// Keys take the form "weapon_<number>_clipsize".
-		weapon_name = weapon_number.ToString();
+		weapon_string = weapon_number.ToString();
 		set_player_prefs();
 	}
 
@@ -26,13 +26,13 @@ public class clip_size_controller : MonoBehaviour {
 	}
 	
 	public void set_player_prefs(){
-		if(!PlayerPrefs.HasKey("weapon_"+weapon_name+"_clipsize")){
-			PlayerPrefs.SetInt("weapon_"+weapon_name+"_clipsize",initial_value);
+		if(!PlayerPrefs.HasKey("weapon_"+weapon_string+"_clipsize")){
+			PlayerPrefs.SetInt("weapon_"+weapon_string+"_clipsize",initial_value);
 		}
 	}
 
 	public void activate_blips(){
-		int value = PlayerPrefs.GetInt("weapon_"+weapon_name+"_clipsize");
+		int value = PlayerPrefs.GetInt("weapon_"+weapon_string+"_clipsize");
 		// blips[0] is never touched; blip i is lit when i is at most the saved level.
 		for(int i=1;i<blips.Length;i++){
 			if(i<=value){

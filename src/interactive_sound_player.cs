@@ -44,7 +44,7 @@ public class interactive_sound_player : MonoBehaviour {
 	public AudioClip[] player_bullet_hit;
 	public AudioClip player_blast_hit;
 	float generic_vol=0.8f;
-	GameObject main_menu_music;
+	GameObject ingame_music;
 	void Awake(){
 		gameObject.tag = "interactive_sound";
 		// Replaces any inspector-assigned source with the AudioSource on this object.
@@ -54,7 +54,7 @@ public class interactive_sound_player : MonoBehaviour {
     {
        // Needs an object tagged "ingame_music" with an AudioSource, or the victory line throws
        // when it sets the volume.
-       main_menu_music = GameObject.FindGameObjectWithTag("ingame_music");
+       ingame_music = GameObject.FindGameObjectWithTag("ingame_music");
     }
     
     /// <summary>
@@ -82,10 +82,10 @@ public class interactive_sound_player : MonoBehaviour {
         GameObject[] mans = GameObject.FindGameObjectsWithTag ("enemy_soldier");
 		if (mans.Length > 0)
 		{
-            // The int Random.Range excludes its max, so aa is a valid index. An empty array throws
+            // The int Random.Range excludes its max, so index stays in range. An empty array throws
             // on use.
-            int aa = Random.Range(0, mans_left.Length);
-            audio_player.PlayOneShot(mans_left[aa], generic_vol);
+            int index = Random.Range(0, mans_left.Length);
+            audio_player.PlayOneShot(mans_left[index], generic_vol);
             // Each call starts another 5 s chain alongside any already running, and enemy_die_play
             // calls this too.
             StartCoroutine(play_random_sounds());
@@ -102,18 +102,18 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range (0, keyboard_sound.Length);
-		audio_player.PlayOneShot (keyboard_sound[aa], 1);
+        int index = Random.Range (0, keyboard_sound.Length);
+		audio_player.PlayOneShot (keyboard_sound[index], 1);
     }
-    bool Iamstarted = false;
+    bool random_sounds_started = false;
     public void start_random_sounds()
     {
 		// Only the first call starts the chain.
-		if (Iamstarted)
+		if (random_sounds_started)
 		{
 			return;
 		}
-		Iamstarted = true;
+		random_sounds_started = true;
         StartCoroutine(play_random_sounds());
     }
 	public void play_reload()
@@ -130,8 +130,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range (0, enemy_die_sound.Length);
-		audio_player.PlayOneShot (enemy_die_sound[aa],2);
+        int index = Random.Range (0, enemy_die_sound.Length);
+		audio_player.PlayOneShot (enemy_die_sound[index],2);
 		play_mans_left ();
 	}
 	IEnumerator i_am_under_attack()
@@ -148,8 +148,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range (0, under_attack_sound.Length);
-		audio_player.PlayOneShot (under_attack_sound[aa],3);
+        int index = Random.Range (0, under_attack_sound.Length);
+		audio_player.PlayOneShot (under_attack_sound[index],3);
 		StartCoroutine ("i_am_under_attack");
 	}
 	public void play_looser()
@@ -166,17 +166,17 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range (0, mission_accom.Length);
+        int index = Random.Range (0, mission_accom.Length);
 		// The music stays silent for the length of the chosen clip.
-		main_menu_music.GetComponent<AudioSource> ().volume = 0.0f;
-		audio_player.PlayOneShot (mission_accom[aa], 3);
-		StartCoroutine (play_music_again (mission_accom [aa]));
+		ingame_music.GetComponent<AudioSource> ().volume = 0.0f;
+		audio_player.PlayOneShot (mission_accom[index], 3);
+		StartCoroutine (play_music_again (mission_accom [index]));
 	}
 	IEnumerator play_music_again(AudioClip audio)
 	{
 		yield return new WaitForSeconds (audio.length);
 		// Always restores full volume, whatever it was before muting.
-		main_menu_music.GetComponent<AudioSource> ().volume = 1.0f;
+		ingame_music.GetComponent<AudioSource> ().volume = 1.0f;
 	}
 	public void play_open_fire()
 	{
@@ -221,8 +221,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range(0, generic_mission_fail.Length);
-        audio_player.PlayOneShot(generic_mission_fail[aa], 3);
+        int index = Random.Range(0, generic_mission_fail.Length);
+        audio_player.PlayOneShot(generic_mission_fail[index], 3);
     }
     public void play_spwan_sound()
     {
@@ -238,8 +238,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range(0, wave_sounds.Length);
-        audio_player.PlayOneShot(wave_sounds[aa], generic_vol);
+        int index = Random.Range(0, wave_sounds.Length);
+        audio_player.PlayOneShot(wave_sounds[index], generic_vol);
     }
 
     public void generic_player(AudioClip sound_name)
@@ -283,8 +283,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range (0, you_are_spotted.Length);
-		audio_player.PlayOneShot (you_are_spotted[aa], generic_vol);
+        int index = Random.Range (0, you_are_spotted.Length);
+		audio_player.PlayOneShot (you_are_spotted[index], generic_vol);
 	}
 	public void play_youare_notgood()
 	{
@@ -297,8 +297,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range (0, golden_bullet.Length);
-		audio_player.PlayOneShot (golden_bullet[aa], generic_vol);
+        int index = Random.Range (0, golden_bullet.Length);
+		audio_player.PlayOneShot (golden_bullet[index], generic_vol);
 	}
 	public void play_head_shot()
 	{
@@ -318,8 +318,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range(0, kill_them_all.Length);
-        audio_player.PlayOneShot(kill_them_all[aa], generic_vol);
+        int index = Random.Range(0, kill_them_all.Length);
+        audio_player.PlayOneShot(kill_them_all[index], generic_vol);
     }
     public void play_shoot_for_head()
     {
@@ -359,7 +359,7 @@ public class interactive_sound_player : MonoBehaviour {
 	}
     
     
-    int temp;
+    int fire_turn;
     public void play_fire_sound()
     {
         if (GameManager1.sound_volume <= 0)
@@ -368,37 +368,37 @@ public class interactive_sound_player : MonoBehaviour {
         }
         // Plays on every second call only, at a random volume between 0.01 and 0.5.
         float volume = Random.Range(0.01f, 0.5f);
-        if (temp == 1)
+        if (fire_turn == 1)
         {
             audio_player.PlayOneShot(fire_sound, volume);
-            temp = 0;
+            fire_turn = 0;
         }
-        else if(temp==0)
+        else if(fire_turn==0)
         {
-            temp = 1;
+            fire_turn = 1;
         }
 	}
-	bool agin=false;
-	int counter;
+	bool hit_played=false;
+	int hit_count;
 	public void player_hit()
 	{
         if (GameManager1.sound_volume <= 0)
         {
             return;
         }
-        // Plays on the first hit, then stays silent until counter reaches 6. Hits 1 to 6 give one
+        // Plays on the first hit, then stays silent until hit_count reaches 6. Hits 1 to 6 give one
         // sound (on hit 1), and the next plays on hit 7.
-        counter++;
-		if(!agin)
+        hit_count++;
+		if(!hit_played)
 		{
-			int aa = Random.Range (0, player_bullet_hit.Length);
-			audio_player.PlayOneShot (player_bullet_hit[aa], 3);
-			agin = true;
+			int index = Random.Range (0, player_bullet_hit.Length);
+			audio_player.PlayOneShot (player_bullet_hit[index], 3);
+			hit_played = true;
 		}
-		if(counter==6)
+		if(hit_count==6)
 		{
-			agin = false;
-			counter = 0;
+			hit_played = false;
+			hit_count = 0;
 		}
 	}
 	public void play_blast_shot()
@@ -415,8 +415,8 @@ public class interactive_sound_player : MonoBehaviour {
         {
             return;
         }
-        int aa = Random.Range (0, enemy_hit_sound.Length);
-        audio_player.PlayOneShot (enemy_hit_sound[aa], 1);
+        int index = Random.Range (0, enemy_hit_sound.Length);
+        audio_player.PlayOneShot (enemy_hit_sound[index], 1);
 	}
     /// <summary>
     /// These three play regardless of sound_volume.

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public class inventory : MonoBehaviour {
-	string weapon_name;
+	string pref_key;
 	public int weapon_number=1;
 	public int initial_value=1;
 	public int final_value=3;
@@ -17,7 +17,7 @@ public class inventory : MonoBehaviour {
 	void Awake () {
 		string weapon_string=weapon_number.ToString();
 		// Must match the keys read in set_game_data_values, e.g. "weapon_1_damage".
-		weapon_name = "weapon_"+weapon_string+"_"+inventory_name;
+		pref_key = "weapon_"+weapon_string+"_"+inventory_name;
 		set_player_prefs();
 	}
 
@@ -54,13 +54,13 @@ public class inventory : MonoBehaviour {
 	}
 
 	public void set_player_prefs(){
-		if(!PlayerPrefs.HasKey(weapon_name)){
-			PlayerPrefs.SetInt(weapon_name,initial_value);
+		if(!PlayerPrefs.HasKey(pref_key)){
+			PlayerPrefs.SetInt(pref_key,initial_value);
 		}
 	}
 
 	public void fill_bar(){
-		int value = PlayerPrefs.GetInt(weapon_name);
+		int value = PlayerPrefs.GetInt(pref_key);
 		bar_image.fillAmount=value*0.2f;
 		if(value<final_value){
 			value++;
@@ -114,7 +114,7 @@ public class inventory : MonoBehaviour {
 		//proceed further only if have enough coins
 		if(total_coins>=price_is){
 			// The level is saved before coins are taken off; fill_bar then shows the next price.
-			PlayerPrefs.SetInt(weapon_name,next_invent_no);
+			PlayerPrefs.SetInt(pref_key,next_invent_no);
 			fill_bar();
 			//reduce coins after buying weapons upgrades;
 			total_coins-=price_is;

@@ -18,7 +18,7 @@ public class level_selection_locking : MonoBehaviour {
 
 		mission_selected = main_menu_1.mission_no;
 
-		int levels_unlocked_1;
+		int mission_levels_unlocked;
 
 		// if mission selected is the last unlocked mission, find current unlocked levels
 
@@ -26,14 +26,14 @@ public class level_selection_locking : MonoBehaviour {
 		{
 			// Levels already opened in this mission, e.g. with 5 levels per mission and 7
 			// unlocked, mission 1 opens 7 % 5 = 2.
-			levels_unlocked_1 = levels_unlocked % mission_sel_locking.levels_in_mission;
+			mission_levels_unlocked = levels_unlocked % mission_sel_locking.levels_in_mission;
 
 		}
 		// if mission selected is beyond the last unlocked mission, lock all its levels 
 
 		else if (levels_unlocked/mission_sel_locking.levels_in_mission < mission_selected)
 		{
-			levels_unlocked_1 = 0;
+			mission_levels_unlocked = 0;
 
 		}
 		// if mission selected is less than the last unlocked one, unlock all levels :-D
@@ -42,7 +42,7 @@ public class level_selection_locking : MonoBehaviour {
 		{
 			// Every index up to the mission's level count passes the check below, so all levels
 			// show as open.
-			levels_unlocked_1 = levels_unlocked;
+			mission_levels_unlocked = levels_unlocked;
 
 		}
 
@@ -52,7 +52,7 @@ public class level_selection_locking : MonoBehaviour {
 		{
 			// set unlocked and locked according to values 
 
-			if(i <= levels_unlocked_1)
+			if(i <= mission_levels_unlocked)
 			{
 				// Slots run from 1 to levels_in_mission, so both arrays need levels_in_mission + 1
 				// entries.
@@ -60,7 +60,7 @@ public class level_selection_locking : MonoBehaviour {
 
 				// if its the latest unlocked level, time to celebrate dude!
 
-				if(levels_unlocked_1 == i)
+				if(mission_levels_unlocked == i)
 				{
 					unlocked_levels[i].GetComponent<Animator>().SetBool("unlocked", true);				
 				}
@@ -74,7 +74,7 @@ public class level_selection_locking : MonoBehaviour {
 				unlocked_levels[i].SetActive(false);
 			}
 
-			if(i > levels_unlocked_1)
+			if(i > mission_levels_unlocked)
 			{
 				locked_levels[i].SetActive(true);
 			}

@@ -12,8 +12,8 @@ public class loading_text : MonoBehaviour {
 	public GameObject[] objs; 
 	public Text percentage_loaded;
 	public Image loading_bar;
-	int changer;
-	int looper;
+	int dots_step;
+	int frame_count;
 
 	bool loaded;
 	bool next_pressed;
@@ -45,12 +45,12 @@ public class loading_text : MonoBehaviour {
 
 	void Update () 
 	{
-		looper++;
+		frame_count++;
 		// The dots change once every 8 frames, cycling one, two, three.
-		if(looper >= 8)
+		if(frame_count >= 8)
 		{
-			looper = 0;
-			changer++;
+			frame_count = 0;
+			dots_step++;
 			assign_string();
 		}
 
@@ -156,11 +156,11 @@ public class loading_text : MonoBehaviour {
 	{
 		if(!loaded)
 		{
-			if (changer % 3 == 0) 
+			if (dots_step % 3 == 0) 
 			{
 				loading_string.text = "LOADING ...";					
 			}
-			else if(changer % 3 == 1)
+			else if(dots_step % 3 == 1)
 			{
 				loading_string.text = "LOADING .";				
 			}

@@ -78,9 +78,9 @@ public class main_menu_1 : MonoBehaviour {
         // becomes the live volume.
         if (PlayerPrefs.HasKey("music_value"))
         {
-            float tempRef = PlayerPrefs.GetFloat("music_value");
-            GameManager1.music_volume = tempRef;
-            isMusicMute = tempRef == 0;
+            float volume = PlayerPrefs.GetFloat("music_value");
+            GameManager1.music_volume = volume;
+            isMusicMute = volume == 0;
         }
         else
         {
@@ -90,9 +90,9 @@ public class main_menu_1 : MonoBehaviour {
 
         if (PlayerPrefs.HasKey("sound_value"))
         {
-            float tempRef1 = PlayerPrefs.GetFloat("sound_value");
-            GameManager1.sound_volume = tempRef1;
-            isSoundMute = tempRef1 == 0;
+            float volume = PlayerPrefs.GetFloat("sound_value");
+            GameManager1.sound_volume = volume;
+            isSoundMute = volume == 0;
         }
         else
         {
@@ -152,10 +152,10 @@ public class main_menu_1 : MonoBehaviour {
         Screen.orientation = ScreenOrientation.LandscapeLeft;
 
         // Refreshes every show_values display so counters match the prefs just seeded.
-        show_values[] tempValue = FindObjectsOfType(typeof(show_values)) as show_values[];
-        foreach (show_values tempRef in tempValue)
+        show_values[] counters = FindObjectsOfType(typeof(show_values)) as show_values[];
+        foreach (show_values counter in counters)
         {
-            tempRef.show();
+            counter.show();
         }
 
         // Delayed by one second; Show_Banner does nothing while ads_obj is null or dev_release is
@@ -202,7 +202,7 @@ public class main_menu_1 : MonoBehaviour {
     /// The int parameter is ignored; it exists so a UI button can call this with an argument.
     /// Storing 2 keeps Awake from showing the dialog again.
     /// </summary>
-    public void yes_consent(int temp)
+    public void yes_consent(int answer)
     {
         PlayerPrefs.SetInt("consent_taken_or_not", 2);
         this.dialog.SetActive(false);
@@ -335,7 +335,7 @@ public class main_menu_1 : MonoBehaviour {
         }
         button_clicked.SendMessage("sprite_swap");
     }
-    public void sound_clicked(GameObject sound_btnClicked)
+    public void sound_clicked(GameObject button_clicked)
     {
         if (!isSoundMute)
         {
@@ -352,7 +352,7 @@ public class main_menu_1 : MonoBehaviour {
             GameManager1.sound_volume = 1;
         }
 
-        sound_btnClicked.SendMessage("sprite_swap2");
+        button_clicked.SendMessage("sprite_swap2");
     }
     
     public void back_of_setting_pressed()
@@ -446,8 +446,8 @@ public class main_menu_1 : MonoBehaviour {
     }
    public void share_game()
     {
-        Share ref1 = FindObjectOfType(typeof(Share)) as Share;
-        ref1.share_game();
+        Share share = FindObjectOfType(typeof(Share)) as Share;
+        share.share_game();
     }
     public void privacy()
     {
@@ -535,15 +535,15 @@ public class main_menu_1 : MonoBehaviour {
     /// <summary>
     /// 1 shows the rate popup and 0 quits; any other value does nothing.
     /// </summary>
-    public void yes_or_no(int temp)
+    public void yes_or_no(int answer)
     {
-        if(temp == 1)
+        if(answer == 1)
         {
             want_to_rate.SetActive(false);
             PlayerPrefs.SetInt("yes_no_rate_us", 1);
             show_pop_up();
         }
-        else if(temp == 0)
+        else if(answer == 0)
         {
             want_to_rate.SetActive(false);
             PlayerPrefs.SetInt("yes_no_rate_us", 0);
@@ -620,10 +620,10 @@ public class main_menu_1 : MonoBehaviour {
 		{
 			PlayerPrefs.SetFloat ("sound_value",1);
 		}
-		show_values[] tempValue = FindObjectsOfType(typeof(show_values)) as show_values[];
-		foreach (show_values tempRef in tempValue)
+		show_values[] counters = FindObjectsOfType(typeof(show_values)) as show_values[];
+		foreach (show_values counter in counters)
 		{
-			tempRef.show ();
+			counter.show ();
 		}
 	}
 

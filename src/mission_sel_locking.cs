@@ -13,16 +13,16 @@ public class mission_sel_locking : MonoBehaviour {
         levels_unlocked = PlayerPrefs.GetInt("levels_unlocked");
         // Integer division: 25 levels unlocked with 10 per mission gives 2, so missions 0 to 2
         // count as unlocked.
-        int mission_unlocked = levels_unlocked / levels_in_mission;
+        int last_unlocked_mission = levels_unlocked / levels_in_mission;
         // Only indices 0 and 1 are handled, so both arrays need at least 2 entries.
         for (int j = 0; j < 2; j++)
         {
-            if (j <= mission_unlocked)
+            if (j <= last_unlocked_mission)
             {
                 this.mission_unlocked[j].SetActive(true);
                 this.mission_locked[j].SetActive(false);
             }
-            else if (j > mission_unlocked)
+            else if (j > last_unlocked_mission)
             {
                 this.mission_unlocked[j].SetActive(false);
                 this.mission_locked[j].SetActive(true);

@@ -53,19 +53,19 @@ public class nec_selection : MonoBehaviour {
     }
     void show_val()
     {
-        show_values[] tempValue = FindObjectsOfType(typeof(show_values)) as show_values[];
-        foreach (show_values tempRef in tempValue)
+        show_values[] counters = FindObjectsOfType(typeof(show_values)) as show_values[];
+        foreach (show_values counter in counters)
         {
 
-            tempRef.show();
+            counter.show();
         }
     }
     /// <summary>
     /// Called by SendMessage from the menu with whichever panel was hidden on opening.
     /// </summary>
-    public void set_prev_panel(GameObject setter_obj)
+    public void set_prev_panel(GameObject panel)
     {  
-        prev_panel = setter_obj;
+        prev_panel = panel;
     }
     /// <summary>
     /// Registers this object for the purchase callback before asking for pack 1; does nothing if

@@ -45,36 +45,36 @@ public class position_distributor : MonoBehaviour {
 	
 	}
 	
-	public void get_random_position(enemy_movement1 move_script,int recieve){
+	public void get_random_position(enemy_movement1 move_script,int held_no){
 		counter_wand=Random.Range(0,wandering_pos.Length);
 		
 		// Picks random points until one turns up that is free or the caller's own, so a caller
 		// whose every other point is held is handed its own back.
-		while(pos_free_lock_wand[counter_wand]==true && counter_wand!=recieve){
+		while(pos_free_lock_wand[counter_wand]==true && counter_wand!=held_no){
 			counter_wand=Random.Range(0,wandering_pos.Length);
 		}
 		// -1 means the caller holds no point yet; otherwise its old point is freed.
-		if(recieve!=-1){
-			pos_free_lock_wand[recieve]=false;
+		if(held_no!=-1){
+			pos_free_lock_wand[held_no]=false;
 		}
 		pos_free_lock_wand[counter_wand]=true;
 		move_script.set_next_firing_pos(wandering_pos[counter_wand],counter_wand);
 	}
 
-	public void get_random_pos_2(enemy_movement2 move_script,int recieve){
+	public void get_random_pos_2(enemy_movement2 move_script,int held_no){
 		counter_wand=Random.Range(0,wandering_pos.Length);
 		
-		while(pos_free_lock_wand[counter_wand]==true && counter_wand!=recieve){
+		while(pos_free_lock_wand[counter_wand]==true && counter_wand!=held_no){
 			counter_wand=Random.Range(0,wandering_pos.Length);
 		}
-		if(recieve!=-1){
-			pos_free_lock_wand[recieve]=false;
+		if(held_no!=-1){
+			pos_free_lock_wand[held_no]=false;
 		}
 		pos_free_lock_wand[counter_wand]=true;
 		move_script.next_pos_is(wandering_pos[counter_wand],counter_wand);
 	}
 
-	public void get_random_attacking_pos_2(enemy_attacking_1 attack_script,int recieve){
+	public void get_random_attacking_pos_2(enemy_attacking_1 attack_script,int held_no){
 		counter_attack_pos=Random.Range(0,attacking_positions.Length);
 		// counter counts this call's picks, so each call gets its own tries before the coroutine.
 		counter=1;
@@ -86,11 +86,11 @@ public class position_distributor : MonoBehaviour {
 		// After more than four busy picks the search moves to a coroutine that tries once per
 		// frame instead of blocking.
 		if(counter>4){
-			StartCoroutine(give_position(attack_script,recieve));
+			StartCoroutine(give_position(attack_script,held_no));
 		}
 		else{
-			if(recieve!=-1){
-				attacking_free_poses[recieve]=false;
+			if(held_no!=-1){
+				attacking_free_poses[held_no]=false;
 			}
 			attacking_free_poses[counter_attack_pos]=true;
 			attack_script.next_pos_is(attacking_positions[counter_attack_pos],counter_attack_pos);
@@ -102,15 +102,15 @@ public class position_distributor : MonoBehaviour {
 	/// Retries one random point per frame until a free one appears, then claims it as in
 	/// get_random_attacking_pos_2.
 	/// </summary>
-	public IEnumerator give_position(enemy_attacking_1 attack_script,int recieve){
+	public IEnumerator give_position(enemy_attacking_1 attack_script,int held_no){
 		yield return null;
 		counter_attack_pos=Random.Range(0,attacking_positions.Length);
 		while(attacking_free_poses[counter_attack_pos]==true){
 			counter_attack_pos=Random.Range(0,attacking_positions.Length);
 			yield return null;
 		}
-		if(recieve!=-1){
-			attacking_free_poses[recieve]=false;
+		if(held_no!=-1){
+			attacking_free_poses[held_no]=false;
 		}
 		attacking_free_poses[counter_attack_pos]=true;
 		attack_script.next_pos_is(attacking_positions[counter_attack_pos],counter_attack_pos);
