@@ -5,7 +5,7 @@ using UnityEngine.SceneManagement;
 using Xunit;
 using static play;
 
-// Jobs 13 to 19: the level scene; job 20: the test scene.
+// The level scene, then the test scene.
 public class level_tests {
 	const string sounds = "click interactive_sound_player ";
 

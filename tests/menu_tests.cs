@@ -5,7 +5,7 @@ using UnityEngine.UI;
 using Xunit;
 using static play;
 
-// Jobs 1 to 12: the main menu scene.
+// The main menu scene.
 public class menu_tests {
 	[Fact]
 	public void first_run_seeds_defaults_and_later_run_keeps_them(){
